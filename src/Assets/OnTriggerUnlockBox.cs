@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class OnTriggerUnlockBox : MonoBehaviour
+{
+    void OnTriggerStay(Collider other)
+    {
+        
+
+    }
+}

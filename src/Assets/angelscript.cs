@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class angelscript : MonoBehaviour
+{
+    public Vector3 playerpos;
+    public GameObject newplayz;
+    public Transform pla;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        newplayz = GameObject.FindGameObjectWithTag("player");
+        pla = newplayz.transform;
+        playerpos = new Vector3(pla.position.x, pla.position.y , pla.position.z);
+        transform.transform.LookAt(playerpos);
+    }
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class playerimagescript : MonoBehaviour
+{
+    public GameObject player;
+    public Transform playerspawn;
+    public bool spawnplayer = false;
+    public int playerimage;
+    public Vector3 playerpos;
+    public GameObject newplayz;
+    public Transform pla;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        newplayz = GameObject.FindGameObjectWithTag("player");
+        pla = newplayz.transform;
+        playerpos = new Vector3(pla.position.x, pla.position.y, pla.position.z);
+        transform.transform.LookAt(playerpos);
+        if(spawnplayer)
+        {
+            GameObject playerspawner = Instantiate(player, playerspawn.position, playerspawn.rotation);
+            Destroy(gameObject);
+            print("spawned");
+        }
+    }
+    void OnTriggerEnter(Collider other)
+    {
+        if(other.tag == "raven")
+        {
+            spawnplayer = true;
+            print("touched");
+        }
+    }
+}
