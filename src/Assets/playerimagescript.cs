@@ -18,16 +18,16 @@ public class playerimagescript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        newplayz = GameObject.FindGameObjectWithTag("player");
-        pla = newplayz.transform;
-        playerpos = new Vector3(pla.position.x, pla.position.y, pla.position.z);
-        transform.transform.LookAt(playerpos);
         if(spawnplayer)
         {
             GameObject playerspawner = Instantiate(player, playerspawn.position, playerspawn.rotation);
             Destroy(gameObject);
             print("spawned");
         }
+        newplayz = GameObject.FindGameObjectWithTag("player");
+        pla = newplayz.transform;
+        playerpos = new Vector3(pla.position.x, pla.position.y, pla.position.z);
+        transform.transform.LookAt(playerpos);
     }
     void OnTriggerEnter(Collider other)
     {
