@@ -37,7 +37,12 @@ public static class Opening
 
     static string Where(GameObject thing)
     {
-        return thing != null && GameObject.FindGameObjectsWithTag(thing.tag).Contains(thing) ? "in the level" : "gone";
+        return thing != null && InLevel(thing) ? "in the level" : "gone";
+    }
+
+    public static bool InLevel(GameObject thing)
+    {
+        return GameObject.FindGameObjectsWithTag(thing.tag).Contains(thing);
     }
 
     // A blank placeholder with a collider; an inactive one is a prefab.

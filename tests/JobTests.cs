@@ -45,11 +45,6 @@ public class JobTests
         Frames(2);
     }
 
-    static bool InLevel(GameObject thing)
-    {
-        return GameObject.FindGameObjectsWithTag(thing.tag).Contains(thing);
-    }
-
     static ravenScript Throw()
     {
         Input.Click(1);
