@@ -75,17 +75,18 @@ public class JobTests
         MoveForDuration up = Add<MoveForDuration>("mover");
         foreach (MoveForDuration mover in new[] { across, up })
         {
-            mover.movementLength = 1;
+            mover.movementLength = 2;
             mover.direction = -1;
-            mover.setSpeed = 1;
+            mover.setSpeed = 0.125f;
             mover.maxSpeed = 3;
         }
         up.isVertical = true;
-        Frames(30);
-        Assert.Equal(new Vector3(-21.75f, 0, 0), across.transform.position);
-        Assert.Equal(new Vector3(0, -21.75f, 0), up.transform.position);
+        // At 4 frames a second: 2 s are 8 frames; speed grows 0.125 a 30th of a second to 3.75, then is held at 3.
+        Frames(8);
+        Assert.Equal(new Vector3(-5.34375f, 0, 0), across.transform.position);
+        Assert.Equal(new Vector3(0, -5.34375f, 0), up.transform.position);
         Frames(1);
-        Assert.Equal(new Vector3(-21.75f, 0, 0), across.transform.position);
+        Assert.Equal(new Vector3(-5.34375f, 0, 0), across.transform.position);
     }
 
     [Fact]
@@ -412,6 +413,19 @@ public class JobTests
         Frames(1);
         Assert.False(warrior.holding);
         Assert.Null(block.transform.parent);
+        // Held, the block stays the one carried, while another block passes and after it leaves the trigger.
+        Input.Press(KeyCode.E);
+        Frames(1);
+        GameObject passed = Thing("block", true, 5, 0, 0);
+        Send(warrior, passed);
+        Send(warrior, passed, "OnTriggerExit");
+        Send(warrior, block, "OnTriggerExit");
+        Frames(1);
+        Assert.Equal(new Vector3(5, 0, 0), passed.transform.position);
+        Input.Press(KeyCode.E);
+        Frames(1);
+        Assert.False(warrior.holding);
+        Assert.Null(block.transform.parent);
     }
 
     [Fact]
@@ -481,11 +495,18 @@ public class JobTests
         Send(gun, thief.gameObject);
         Frames(3);
         Assert.Equal(3, GameObject.FindGameObjectsWithTag("laser").Length);
-        Send(gun, thief.gameObject, "OnTriggerExit");
+        // The thief turns invisible in range, leaves, comes back invisible, turns visible, leaves.
         Input.Click(0);
-        Frames(1);
+        Frames(2);
+        Send(gun, thief.gameObject, "OnTriggerExit");
         Send(gun, thief.gameObject);
         Frames(2);
         Assert.Equal(3, GameObject.FindGameObjectsWithTag("laser").Length);
+        Input.Click(0);
+        Frames(1);
+        Assert.Equal(4, GameObject.FindGameObjectsWithTag("laser").Length);
+        Send(gun, thief.gameObject, "OnTriggerExit");
+        Frames(1);
+        Assert.Equal(4, GameObject.FindGameObjectsWithTag("laser").Length);
     }
 }

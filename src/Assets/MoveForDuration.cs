@@ -24,7 +24,7 @@ public class MoveForDuration : MonoBehaviour
             {
                 if (speed < maxSpeed)
                 {
-                    speed += setSpeed;
+                    speed += setSpeed * 30 * Time.deltaTime;
                     transform.Translate(new Vector3(0, direction * speed * Time.deltaTime, 0));
                 }
                 else
@@ -38,7 +38,7 @@ public class MoveForDuration : MonoBehaviour
             {
                 if (speed < maxSpeed)
                 {
-                    speed += setSpeed;
+                    speed += setSpeed * 30 * Time.deltaTime;
                     transform.Translate(new Vector3(direction * speed * Time.deltaTime, 0, 0));
                 }
                 else
@@ -49,6 +49,6 @@ public class MoveForDuration : MonoBehaviour
             }
 
         }
-        time++;
+        time += 30 * Time.deltaTime;
     }
 }

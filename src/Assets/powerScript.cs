@@ -125,7 +125,7 @@ public class powerScript : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if(other.tag == "block")
+        if(other.tag == "block" && !holding)
         {
             block = true;
             bloc = other.gameObject;
@@ -134,7 +134,7 @@ public class powerScript : MonoBehaviour
     }
     void OnTriggerExit(Collider other)
     {
-        if (other.tag == "block")
+        if (other.tag == "block" && !holding)
         {
             block = false;
             bloc = null;

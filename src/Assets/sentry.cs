@@ -23,7 +23,7 @@ public class sentry : MonoBehaviour
         playerpos = new Vector3(pla.position.x, pla.position.y, pla.position.z);
         transform.transform.LookAt(playerpos);
         power = newplayz.GetComponent<powerScript>();
-        if (aggro)
+        if (aggro && power.isinvisible == false)
         {
             GameObject shootlaser = Instantiate(laser, laserpos.position, laserpos.rotation);
 
@@ -33,11 +33,7 @@ public class sentry : MonoBehaviour
     {
         if(other.tag == "player")
         {
-            if(power.isinvisible == false)
-            {
-                aggro = true;
-            }
-            
+            aggro = true;
         }
     }
     void OnTriggerExit(Collider other)
