@@ -20,7 +20,7 @@ public class MoveForDuration : MonoBehaviour
     {
         if (time < movementLength)
         {
-            if(isVertical == true)
+            if(isVertical)
             {
                 if (speed < maxSpeed)
                 {

@@ -16,7 +16,7 @@ public class angelscript : MonoBehaviour
     {
         newplayz = GameObject.FindGameObjectWithTag("player");
         pla = newplayz.transform;
-        playerpos = new Vector3(pla.position.x, pla.position.y , pla.position.z);
-        transform.transform.LookAt(playerpos);
+        playerpos = pla.position;
+        transform.LookAt(playerpos);
     }
 }

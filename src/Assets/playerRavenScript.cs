@@ -24,8 +24,8 @@ public class playerRavenScript : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            GameObject ravenspawner = Instantiate(ravenshooted, ravenshoot.position, ravenshoot.rotation);
-            GameObject repsawnerspawn = Instantiate(respawner, respawnerpos.position, respawnerpos.rotation);
+            Instantiate(ravenshooted, ravenshoot.position, ravenshoot.rotation);
+            Instantiate(respawner, respawnerpos.position, respawnerpos.rotation);
             Destroy(gameObject);
         }
     }

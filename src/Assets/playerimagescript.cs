@@ -20,14 +20,14 @@ public class playerimagescript : MonoBehaviour
     {
         if(spawnplayer)
         {
-            GameObject playerspawner = Instantiate(player, playerspawn.position, playerspawn.rotation);
+            Instantiate(player, playerspawn.position, playerspawn.rotation);
             Destroy(gameObject);
             print("spawned");
         }
         newplayz = GameObject.FindGameObjectWithTag("player");
         pla = newplayz.transform;
-        playerpos = new Vector3(pla.position.x, pla.position.y, pla.position.z);
-        transform.transform.LookAt(playerpos);
+        playerpos = pla.position;
+        transform.LookAt(playerpos);
     }
     void OnTriggerEnter(Collider other)
     {

@@ -74,7 +74,7 @@ public class powerScript : MonoBehaviour
             cansee = true;
             if (Input.GetMouseButtonDown(0))
             {
-                GameObject fire = Instantiate(fireball, fireballspawn.position, fireballspawn.rotation);
+                Instantiate(fireball, fireballspawn.position, fireballspawn.rotation);
                 source.PlayOneShot(fireballsound);
 
             }

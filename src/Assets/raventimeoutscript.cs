@@ -20,13 +20,13 @@ public class raventimeoutscript : MonoBehaviour
     {
         if (ravenscript.raventimeout)
         {
-            GameObject playerspawn = Instantiate(player, respawn.position, respawn.rotation);
+            Instantiate(player, respawn.position, respawn.rotation);
             Destroy(gameObject);
         }
 
         if(ravenscript.ravenhit)
         {
-            GameObject playerimagespawn = Instantiate(playerimage, respawn.position, respawn.rotation);
+            Instantiate(playerimage, respawn.position, respawn.rotation);
             Destroy(gameObject);
         }
     }

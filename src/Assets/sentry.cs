@@ -20,12 +20,12 @@ public class sentry : MonoBehaviour
     {
         newplayz = GameObject.FindGameObjectWithTag("player");
         pla = newplayz.transform;
-        playerpos = new Vector3(pla.position.x, pla.position.y, pla.position.z);
-        transform.transform.LookAt(playerpos);
+        playerpos = pla.position;
+        transform.LookAt(playerpos);
         power = newplayz.GetComponent<powerScript>();
-        if (aggro && power.isinvisible == false)
+        if (aggro && !power.isinvisible)
         {
-            GameObject shootlaser = Instantiate(laser, laserpos.position, laserpos.rotation);
+            Instantiate(laser, laserpos.position, laserpos.rotation);
 
         }
     }

@@ -16,15 +16,15 @@ public class spawnscript : MonoBehaviour
 
         if (playercheckscript.screwyouthisisgonnawork == 1)
         {
-            GameObject player = Instantiate(thief, playerspawn.position, playerspawn.rotation);
+            Instantiate(thief, playerspawn.position, playerspawn.rotation);
         }
         if (playercheckscript.screwyouthisisgonnawork == 2)
         {
-            GameObject player = Instantiate(mage, playerspawn.position, playerspawn.rotation);
+            Instantiate(mage, playerspawn.position, playerspawn.rotation);
         }
         if (playercheckscript.screwyouthisisgonnawork == 3)
         {
-            GameObject player = Instantiate(warrior, playerspawn.position, playerspawn.rotation);
+            Instantiate(warrior, playerspawn.position, playerspawn.rotation);
         }
 
     }
