@@ -32,9 +32,9 @@ public class destroyblockscript : MonoBehaviour
     {
         if(other.tag == "fireball")
         {
-            GameObject exploediboy = Instantiate(explosion, explosionpos.position, explosionpos.rotation);
+            GameObject explosionspawn = Instantiate(explosion, explosionpos.position, explosionpos.rotation);
             rend.enabled = false;
-            exploediboy.transform.SetParent(explosionpos);
+            explosionspawn.transform.SetParent(explosionpos);
             source.PlayOneShot(explosionsound);
             countdown = true;
         }
