@@ -6,10 +6,10 @@ using static Opening;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, then the branches the jobs rest on; each builds its level afresh.
-public class JobTests
+// One test for each thing the scripts do, then the branches they rest on; each builds its level afresh.
+public class ScriptTests
 {
-    public JobTests()
+    public ScriptTests()
     {
         PlayerLoop.Clear();
     }
